@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Store structure.
+/// </summary>
+[System.Serializable]
+public struct CharacterStoreStructure {
+	/// <summary>
+	/// The I AP URL.
+	/// </summary>
+	public string IAPUrl;
+	/// <summary>
+	/// The ID.
+	/// </summary>
+	public int ID;
+	/// <summary>
+	/// The name of the character.
+	/// </summary>
+	public string characterName;
+}

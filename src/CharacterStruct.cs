@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Unity stores enum fields by numeric value, so reordering or inserting members changes the rarity
+/// of saved characters.
+/// </summary>
+public enum HeroRarity { COMMON, MEDIUM, RARE }
+
+/// <summary>
+/// Character struct.
+/// </summary>
+[System.Serializable]
+public struct CharacterStruct{
+	/// <summary>
+	/// The I.
+	/// </summary>
+	public int ID;
+	/// <summary>
+	/// The animation I.
+	/// </summary>
+	public int animationID;
+	/// <summary>
+	/// The name of the character.
+	/// </summary>
+	public string characterName;
+	/// <summary>
+	/// The I AP URL.
+	/// </summary>
+	public string IAPUrl;
+	public HeroRarity heroRarity;
+}

@@ -1,0 +1,17 @@
+#pragma warning disable 33
+
+using UnityEngine;
+using UnityEngine.UI;
+
+	public class OpenURL : MonoBehaviour {
+	public string iOSURL;
+	public string androidURL;
+
+	/// <summary>
+	/// Public and parameterless so a UI Button's OnClick can call it.
+	/// </summary>
+	public void Open(){
+		Application.OpenURL(androidURL);
+	}
+
+}
