@@ -109,7 +109,7 @@ public class HeroController : MonoBehaviour
         //seta o heroi escolhido pelo jogador
         Debug.Log("Setting up character: " + GameData.PlayerData.chosenHero);
         SetupHero(GameData.PlayerData.chosenHero);
-        List<CharacterStats> characters = charactersSettings.characters;
+        CharacterStruct[] characters = charactersSettings.characters;
         // chosenHero counts from 1, while the characters list counts from 0.
         int charIndex = GameData.PlayerData.chosenHero - 1;
         // Pose slot 0 is the hero's own animation; slots 1 to 3 are the same fixed IDs for every

@@ -98,6 +98,8 @@ public class ReviveScreen : MonoBehaviour
     public void GameOver()
     {
         StopCoroutine(CountRoutine());
+        // The run ends here, so the menu shows an interstitial.
+        Singleton<GameManager>.Instance.showAd = true;
         gameoverScreen.SetActive(true);
         gameObject.SetActive(false);
     }
