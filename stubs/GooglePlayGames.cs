@@ -1,8 +1,6 @@
 // Stand-in for the Google Play Games plug-in (a sign-in service, not rebuilt here): signing in
-// always succeeds, achievement progress is remembered and printed, and its screens are printed
-// instead of shown.
+// always succeeds, and achievement progress and its screens are printed instead of sent or shown.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GooglePlayGames
@@ -10,7 +8,6 @@ namespace GooglePlayGames
     public class PlayGamesPlatform
     {
         public static readonly PlayGamesPlatform Instance = new PlayGamesPlatform();
-        public readonly HashSet<string> reportedAchievements = new HashSet<string>();
 
         public static void Activate()
         {
@@ -25,7 +22,6 @@ namespace GooglePlayGames
 
         public void ReportProgress(string achievementId, double progress)
         {
-            reportedAchievements.Add(achievementId);
             Debug.Log("[play games] achievement " + achievementId + ": " + progress + "%");
         }
 
