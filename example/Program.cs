@@ -139,13 +139,17 @@ public static class Program
             float before;
             bool passes = wallDepths.TryGetValue(wall, out before) && before > heroZ && depth <= heroZ;
             wallDepths[wall] = depth;
+            if (!passes)
+            {
+                continue;
+            }
             bool fits = Pose(wall, 1) == hero.animator.GetInteger("Legs") && Pose(wall, 2) == hero.animator.GetInteger("Arms");
-            if (passes && fits && wall.GetComponent<BoxCollider>().enabled)
+            if (fits && wall.GetComponent<BoxCollider>().enabled)
             {
                 Console.WriteLine("[physics] the hero fits through " + wall.name);
                 wall.gameObject.SendMessage("OnTriggerEnter", GameObject.FindGameObjectWithTag("Player").GetComponent<Collider>());
             }
-            else if (passes && !fits && wall.wallMesh.GetComponent<Collider>().enabled)
+            else if (!fits && wall.wallMesh.GetComponent<Collider>().enabled)
             {
                 Console.WriteLine("[physics] the hero hits " + wall.name);
                 Touch(hero, "OnCollisionEnter", new Collision(wall.wallMesh.gameObject));

@@ -158,7 +158,7 @@ namespace UnityEngine
         /// <summary>Drops every object, scene, coroutine and saved value, for a fresh start.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToList())
+            foreach (GameObject go in objects.Where(go => go.transform.parent == null).ToList())
             {
                 Kill(go);
             }
@@ -189,7 +189,7 @@ namespace UnityEngine
 
         static void Load(int index)
         {
-            foreach (GameObject go in objects.Where(go => !Root(go).kept).ToList())
+            foreach (GameObject go in objects.Where(go => go.transform.parent == null && !go.kept).ToList())
             {
                 Kill(go);
             }
@@ -335,23 +335,22 @@ namespace UnityEngine
         static void Kill(Object target)
         {
             GameObject go = target as GameObject;
-            if (go == null)
+            Component component = target as Component;
+            if (go != null)
             {
-                Component component = target as Component;
-                if (component != null)
+                foreach (GameObject dead in Hierarchy(go).ToList())
                 {
-                    component.destroyed = true;
-                    component.gameObject.components.Remove(component);
+                    dead.destroyed = true;
+                    dead.components.ForEach(c => c.destroyed = true);
+                    objects.Remove(dead);
                 }
-                return;
+                go.transform.SetParent(null, false);
             }
-            foreach (GameObject dead in Hierarchy(go).ToList())
+            else if (component != null)
             {
-                dead.destroyed = true;
-                dead.components.ForEach(component => component.destroyed = true);
-                objects.Remove(dead);
+                component.destroyed = true;
+                component.gameObject.components.Remove(component);
             }
-            go.transform.SetParent(null, false);
             routines.RemoveAll(r => r.owner.destroyed);
         }
 
