@@ -15,19 +15,21 @@ public class ModalPopup : MonoBehaviour
 
     protected void ConfirmCallback1()
     {
+        System.Action callback = callback1;
         ClosePopup();
-        if (callback1 != null)
+        if (callback != null)
         {
-            callback1();
+            callback();
         }
     }
 
     protected void ConfirmCallback2()
     {
+        System.Action callback = callback2;
         ClosePopup();
-        if (callback2 != null)
+        if (callback != null)
         {
-            callback2();
+            callback();
         }
     }
 

@@ -11,7 +11,11 @@ using UnityEngine.UI;
 	/// Public and parameterless so a UI Button's OnClick can call it.
 	/// </summary>
 	public void Open(){
+#if UNITY_IOS
+		Application.OpenURL(iOSURL);
+#else
 		Application.OpenURL(androidURL);
+#endif
 	}
 
 }

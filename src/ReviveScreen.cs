@@ -15,6 +15,7 @@ public class ReviveScreen : MonoBehaviour
     public int timeToRevive;
     int timeStep;
     bool secondOpen;
+    IEnumerator countRoutine;
     public Text timeToReviveText;
     public int revivePrice;
     public Text revivePriceText;
@@ -32,7 +33,8 @@ public class ReviveScreen : MonoBehaviour
         else
         {
             secondOpen = true;
-            StartCoroutine(CountRoutine());
+            countRoutine = CountRoutine();
+            StartCoroutine(countRoutine);
         }
 
         timeToReviveText.text = timeToRevive.ToString();
@@ -50,32 +52,30 @@ public class ReviveScreen : MonoBehaviour
     public void Revive()
     {
         FindObjectOfType<HeroController>().Revive();
-        // StopCoroutine with a fresh CountRoutine() call is given a new enumerator, not the
-        // running one.
-        StopCoroutine(CountRoutine());
+        StopCoroutine(countRoutine);
         gameObject.SetActive(false);
     }
 
     public void WatchAd()
     {
-        StopCoroutine(CountRoutine());
+        StopCoroutine(countRoutine);
         // OnVideoRewarded clears this handler after calling it, so it fires at most once per ad.
         AdsEvents.onVideoRewarded = Revive;
         AdsManager.WatchRewardedVideo();
     }
 
     /// <summary>
-    /// Drains the ring from 1 to 0 in steps of 0.01 every 0.01 s, about one second per lap, then
-    /// drops the seconds left by one.
+    /// Drains the ring from 1 to 0 by the time of each frame, one second per lap, then drops the
+    /// seconds left by one.
     /// </summary>
     IEnumerator CountRoutine()
     {
         float secondCount = 1;
         while (true)
         {
-            yield return new WaitForSeconds(.01f);
+            yield return null;
 
-            secondCount -= .01f;
+            secondCount -= Time.deltaTime;
             timeCounter.fillAmount = secondCount;
 
             if (secondCount <= 0)
@@ -97,7 +97,7 @@ public class ReviveScreen : MonoBehaviour
 
     public void GameOver()
     {
-        StopCoroutine(CountRoutine());
+        StopCoroutine(countRoutine);
         // The run ends here, so the menu shows an interstitial.
         Singleton<GameManager>.Instance.showAd = true;
         gameoverScreen.SetActive(true);

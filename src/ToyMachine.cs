@@ -90,9 +90,9 @@ public class ToyMachine : MonoBehaviour
 
             for (int i = 0; i < rarityValues.Length; i++)
             {
-                // -10 marks a rarity with no locked character; no roll from 0 up to 100 can reach
-                // it.
-                rarityControl.Add(-10);
+                // 0 marks a rarity with no locked character: its range is empty, so no roll can
+                // reach it.
+                rarityControl.Add(0);
             }
             
             //Remove Unlocked from list so they can only unlock what they don't have
@@ -119,16 +119,17 @@ public class ToyMachine : MonoBehaviour
 
             
 
-            // Checks from the rarest down; a roll at or below a rarity's weight picks it, e.g. 8
-            // picks index 2 (10) before index 1 (25). If no rarity matches, the roll drops by 5
-            // and is checked again. With no locked character at all this never ends.
+            // Checks from the rarest down over ranges that add up the weights, e.g. 0-9 picks index
+            // 2 (10), 10-34 index 1 (25) and 35-99 index 0 (65). If no rarity matches, the roll
+            // drops by 5 and is checked again. With no locked character at all this never ends.
             while (foundRarity == false )
             {
-                
+                float range = 0;
 
                 for (int i = rarityValues.Length -1; i >= 0; i--)
                 {
-                    if(value <= rarityControl[i])
+                    range += rarityControl[i];
+                    if(value < range)
                     {
                         foundRarity = true;
                         rarity = i;

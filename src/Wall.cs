@@ -127,7 +127,7 @@ public class Wall : MonoBehaviour
             // If every wall is already active, result is empty and this index throws.
             result[random].SetActive(true);
 
-            // A smaller modifier means shorter waits and a faster gate, e.g. 1 gives a speed of 3.
+            // A smaller modifier means shorter waits and a slower gate, e.g. 1 gives a speed of 3.
             gateAnimator.speed = 1.5f * (1 + wallSpeedModifier);
             gateAnimator.Play("Open");
 
@@ -156,12 +156,12 @@ public class Wall : MonoBehaviour
             wallCountToSpeed++;
             
 
-            if (wallSpeedModifier <= maxSpawnSpeedIncrease)
+            if (wallSpeedModifier > maxSpawnSpeedIncrease)
             {
                 if (wallCountToSpawn >= countToIncreaseSpawn)
                 {
                     wallCountToSpawn = 0;
-                    wallSpeedModifier -= spawnSpeed;
+                    wallSpeedModifier -= spawnSpeedIncrease;
                 }
             }
             if(wallCountToSpeed >= countToIncreaseSpeed){

@@ -87,8 +87,12 @@ public class GameTests
         Assert.True(Shown("GameOverScreen"));
         Assert.True(GameManager.Instance.showAd);
 
+        // No rewarded video has loaded in a game started without the loading screen, and tapping
+        // for one still stops the countdown.
         GameData.PlayerData.AddGold(60);
-        Do("click Restart", "wait 0.1", "click Left", "wait 6.1", "click BuyRevive");
+        Do("click Restart", "wait 0.1", "click Left", "wait 6.1", "click WatchAd", "wait 11");
+        Assert.True(Shown("ReviveScreen"));
+        Do("click BuyRevive");
 
         Assert.Equal(10, GameData.PlayerData.gold);
         Assert.False(Shown("ReviveScreen"));
@@ -151,6 +155,18 @@ public class GameTests
         Do("click ToyMachine");
         Assert.True(Shown("EmptyMessage"));
         Assert.False(Shown("Buy"));
+
+        // With every rarity left, a quarter of the draws are medium.
+        int medium = 0;
+        for (int i = 0; i < 2000; i++)
+        {
+            GameData.PlayerData.unlockedCharacters = new[] { 1 };
+            GameData.PlayerData.gold = 100;
+            Find<ToyMachine>().Sort();
+            CharacterStruct drawn = Find<CharactersSettings>().characters[GameData.PlayerData.unlockedCharacters[1] - 1];
+            medium += drawn.heroRarity == HeroRarity.MEDIUM ? 1 : 0;
+        }
+        Assert.InRange(medium, 400, 600);
     }
 
     [Fact]
@@ -218,16 +234,21 @@ public class GameTests
         Wall spawner = Find<Wall>();
         spawner.countToIncreaseSpeed = 1;
         spawner.maxWallSpeed = 1.2f;
+        spawner.countToIncreaseSpawn = 1;
+        spawner.maxSpawnSpeedIncrease = 0.75f;
         Do("wait 0.2");
 
         string[] poses = { "1", "13", "14", "15" };
         Assert.Equal(poses.SelectMany(legs => poses.Select(arms => "BaseWall wall_leg" + legs + "_arm" + arms + "(Clone)")).OrderBy(n => n), spawner.walls.Select(w => w.name).OrderBy(n => n));
         Assert.Equal("Open", spawner.gateAnimator.state);
         MoveWall wall = Assert.Single(Object.FindObjectsOfType<MoveWall>());
+        Assert.Equal(3, spawner.gateAnimator.speed);
         Assert.True(wall.transform.position.z < 30);
 
+        // Each wall takes 0.1 off the pace, 1 to 0.9, 0.8 and 0.7, and there it stops.
         Do("wait 7");
         Assert.Equal(1.2f, GameManager.Instance.wallSpeed, 3);
+        Assert.Equal(1.5f * 1.7f, spawner.gateAnimator.speed, 3);
         wall.transform.localPosition = new Vector3(0, 0, -60);
         Do("wait 0.02");
         Assert.False(wall.gameObject.activeSelf);
