@@ -157,13 +157,14 @@ public class GameTests
         Assert.False(Shown("Buy"));
 
         // With every rarity left, a quarter of the draws are medium.
+        ToyMachine toy = Find<ToyMachine>();
         int medium = 0;
         for (int i = 0; i < 2000; i++)
         {
             GameData.PlayerData.unlockedCharacters = new[] { 1 };
             GameData.PlayerData.gold = 100;
-            Find<ToyMachine>().Sort();
-            CharacterStruct drawn = Find<CharactersSettings>().characters[GameData.PlayerData.unlockedCharacters[1] - 1];
+            toy.Sort();
+            CharacterStruct drawn = toy.characterStruct.characters[GameData.PlayerData.unlockedCharacters[1] - 1];
             medium += drawn.heroRarity == HeroRarity.MEDIUM ? 1 : 0;
         }
         Assert.InRange(medium, 400, 600);
