@@ -12,7 +12,7 @@ public static class AdsEvents
     /// Runs the pending reward once and then clears it, so a later reward cannot repeat an old
     /// revive.
     /// </summary>
-    public static void OnVideoRewarded(object value, EventArgs args)
+    public static void OnVideoRewarded(object sender, EventArgs args)
     {
         if (onVideoRewarded != null)
         {
@@ -22,31 +22,31 @@ public static class AdsEvents
 
     }
 
-    public static void OnFailedToLoad(object value, EventArgs args)
+    public static void OnFailedToLoad(object sender, EventArgs args)
     {
-        Debug.Log("AD FAILED TO LOAD: " + args + " " + value);
+        Debug.Log("AD FAILED TO LOAD: " + args + " " + sender);
     }
 
-    public static void OnAdLoaded(object value, EventArgs args)
+    public static void OnAdLoaded(object sender, EventArgs args)
     {
-        Debug.Log("ON AD LOADED: " + args + " " + value);
+        Debug.Log("ON AD LOADED: " + args + " " + sender);
     }
 
     /// <summary>
     /// Loads the next rewarded ad as soon as one closes, so another is ready.
     /// </summary>
-    public static void OnRewardedAdClosed(object value, EventArgs args)
+    public static void OnRewardedAdClosed(object sender, EventArgs args)
     {
         AdsManager.Instance.FetchRewarded();
     }
-    public static void OnRewardedStarted(object value, EventArgs args)
+    public static void OnRewardedStarted(object sender, EventArgs args)
     {
     }
 
     /// <summary>
     /// An interstitial is shown once, so it is destroyed and a new one is loaded.
     /// </summary>
-    public static void OnInterstitalWatched(object value, EventArgs args)
+    public static void OnInterstitalWatched(object sender, EventArgs args)
     {
         AdsManager.Instance.interstitial.Destroy();
         AdsManager.Instance.FetchInterstital();

@@ -31,9 +31,9 @@ public class MoveWall: MonoBehaviour {
 	/// Must run before the wall moves. Update and OnEnable do nothing while wallMesh is null, and
 	/// OnEnable is called here to reset state.
 	/// </summary>
-	public void SetWallFormat(MeshRenderer newMesh, Transform newWaitpoint)
+	public void SetWallFormat(MeshRenderer newMesh, Transform newWaypoint)
     {
-        waypoint = newWaitpoint;
+        waypoint = newWaypoint;
         wallMesh = newMesh;
         myCollider = wallMesh.gameObject.GetComponent<Collider>();
         scoreCollider = gameObject.GetComponent<BoxCollider>();

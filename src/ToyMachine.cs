@@ -30,7 +30,7 @@ public class ToyMachine : MonoBehaviour
                                     25,
                                     10
                                 };
-    SoundLibrary soundLibray;
+    SoundLibrary soundLibrary;
     #endregion
 
     #region Unity Functions
@@ -43,7 +43,7 @@ public class ToyMachine : MonoBehaviour
         toyMachine.SetActive(false);
         closeButton.SetActive(false);
         toyMachineSprite.SetActive(true);
-        soundLibray = FindObjectOfType<SoundLibrary>();
+        soundLibrary = FindObjectOfType<SoundLibrary>();
     
         // Once every character is owned, the purchase is hidden and the empty message is shown.
         if(GameData.PlayerData.unlockedCharacters.Length >= characterStruct.characters.Length)
@@ -82,7 +82,7 @@ public class ToyMachine : MonoBehaviour
             Modals.ShowWarningPopup(I2.Loc.LocalizationManager.GetTermTranslation("noCoins"), null);
         }else{
             GameData.PlayerData.AddGold(cost * -1);
-            AudioManager.PlayBGS(soundLibray.toyBox.Clip);
+            AudioManager.PlayBGS(soundLibrary.toyBox.Clip);
             toyMachineSprite.SetActive(false);
             List<CharacterStruct> validCharacters = new List<CharacterStruct>(characterStruct.characters);
             int[] unlockedCharacters = GameData.PlayerData.unlockedCharacters;
@@ -185,7 +185,7 @@ public class ToyMachine : MonoBehaviour
         yield return new WaitForSeconds(3.5f * 2);
         closeButton.gameObject.SetActive(true);
         characterName.text = characterNameValue;
-        AudioManager.PlayBGS(soundLibray.mainMenu.Clip);
+        AudioManager.PlayBGS(soundLibrary.mainMenu.Clip);
     }
 
     #endregion
