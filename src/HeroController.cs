@@ -114,12 +114,11 @@ public class HeroController : MonoBehaviour
         int charIndex = GameData.PlayerData.chosenHero - 1;
         // Pose slot 0 is the hero's own animation; slots 1 to 3 are the same fixed IDs for every
         // hero. ChangeArms and ChangeLegs wrap over exactly these four slots.
-        int[] ids = new int[4];
-        ids[0] = characters[charIndex].animationID;
-        ids[1] = 13;
-        ids[2] = 14;
-        ids[3] = 15;
-        animationIDs = ids;
+        animationIDs = new int[4];
+        animationIDs[0] = characters[charIndex].animationID;
+        animationIDs[1] = 13;
+        animationIDs[2] = 14;
+        animationIDs[3] = 15;
         //seta os colliders como ativos
         EnableColliders();
         LevelInstance levelInstance = FindObjectOfType<LevelInstance>();

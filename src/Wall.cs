@@ -85,9 +85,9 @@ public class Wall : MonoBehaviour
                 //Add to list
                 walls.Add(wallHolder);
 
-                wall.gameObject.tag = "Wall";
+                wall.tag = "Wall";
                 wall.GetComponent<MeshCollider>().enabled = false;
-                Rigidbody rb = wall.gameObject.GetComponent<Rigidbody>();
+                Rigidbody rb = wall.GetComponent<Rigidbody>();
 
                 rb.constraints = RigidbodyConstraints.FreezeAll;
                 rb.useGravity = false;
