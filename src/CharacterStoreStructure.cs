@@ -6,7 +6,7 @@ using UnityEngine;
 [System.Serializable]
 public struct CharacterStoreStructure {
 	/// <summary>
-	/// The I AP URL.
+	/// The IAP URL.
 	/// </summary>
 	public string IAPUrl;
 	/// <summary>

@@ -12,11 +12,11 @@ public enum HeroRarity { COMMON, MEDIUM, RARE }
 [System.Serializable]
 public struct CharacterStruct{
 	/// <summary>
-	/// The I.
+	/// The ID.
 	/// </summary>
 	public int ID;
 	/// <summary>
-	/// The animation I.
+	/// The animation ID.
 	/// </summary>
 	public int animationID;
 	/// <summary>
@@ -24,7 +24,7 @@ public struct CharacterStruct{
 	/// </summary>
 	public string characterName;
 	/// <summary>
-	/// The I AP URL.
+	/// The IAP URL.
 	/// </summary>
 	public string IAPUrl;
 	public HeroRarity heroRarity;
